@@ -1,5 +1,6 @@
 // Stand-in for the installers of Visual Studio and of the report designers: this machine has
 // none. It writes into the registry in force (MONO_REGISTRY_PATH, HOME) what they would write.
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
@@ -23,15 +24,15 @@ namespace ReportDesigner.Switcher
 
         private static void Main()
         {
-            Install();
+            Install(VisualStudioVersions);
         }
 
-        internal static void Install()
+        internal static void Install(IEnumerable<int> visualStudioVersions)
         {
             var installDir = typeof(Installation).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
                 .Single(attribute => attribute.Key == "InstallDir").Value;
 
-            foreach (var version in VisualStudioVersions)
+            foreach (var version in visualStudioVersions)
             {
                 var keyPath = string.Format(@"{0}Microsoft\VisualStudio\{1}.0", AssemblyInfo.SoftwareKeyPrefix, version);
                 using (var key = Registry.LocalMachine.CreateSubKey(keyPath))
