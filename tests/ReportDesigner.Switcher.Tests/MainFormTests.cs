@@ -55,7 +55,7 @@ namespace ReportDesigner.Switcher.Tests
                 Assert.Equal(new[] {Resources.FormCaption + ": " + Resources.DesignerChangingSuccesseed}, shown);
                 foreach (var version in VisualStudioVersions)
                 {
-                    foreach (var extension in new[] {Logic.RpxExt, Logic.RdlxExt, Logic.RdlxMasterExt})
+                    foreach (var extension in Installation.Extensions)
                     {
                         Assert.Equal(Logic.ARN10_EDITOR_GUID, GetUserChoice(version, extension, "Custom"));
                         Assert.Equal(1, GetUserChoice(version, extension, "Type"));

@@ -97,11 +97,7 @@ namespace ReportDesigner.Switcher
             {
                 ShowFailure(Resources.DevEnvProcessFailed, MessageBoxIcon.Error, ex.Message);
             }
-            catch (UnauthorizedAccessException ex)
-            {
-                ShowFailure(Resources.Error_PermissionProblem, MessageBoxIcon.Error, ex.Message);
-            }
-            catch (SecurityException ex)
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is SecurityException)
             {
                 ShowFailure(Resources.Error_PermissionProblem, MessageBoxIcon.Error, ex.Message);
             }
