@@ -50,16 +50,18 @@ namespace ReportDesigner.Switcher.Tests
         }
 
         [Fact]
-        public void AnyVersionMakesADesignerSelectableButOnlyTheLowestDecidesTheActiveOne()
+        public void AnyVersionMakesADesignerSelectableButTheLowestWithItRegisteredDecidesTheActiveOne()
         {
             SetUserChoice(11, Logic.RpxExt, Logic.ARN10_EDITOR_GUID, 1);
-            SetUserChoice(14, Logic.RpxExt, Logic.ARN10_EDITOR_GUID, 1);
             Assert.False(Logic.IsAr10RpxEditorActive);
 
             Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(10) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
             Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(11) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
             Assert.True(Logic.IsAr10RpxEditorSelectable);
             Assert.False(Logic.IsAr10RpxEditorActive);
+
+            Logic.SetEditorActive(Logic.ARN10_EDITOR_GUID, Logic.RpxExt);
+            Assert.True(Logic.IsAr10RpxEditorActive);
 
             Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(14) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
             Assert.False(Logic.IsAr10RpxEditorSelectable);

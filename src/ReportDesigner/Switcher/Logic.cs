@@ -211,9 +211,12 @@ namespace ReportDesigner.Switcher
             if (InstalledVisualStudioVersions.Length <= 0)
                 return false;
 
-            // Only the lowest installed version is consulted. With 11 and 14 installed, the state
-            // under 14.0 never affects the result.
-            return IsEditorLocallyActive(InstalledVisualStudioVersions.Min(), extension, editorGuid);
+            // Only the lowest installed version that has this editor registered is consulted. With 11
+            // and 14 installed and the editor under both, the state under 14.0 never affects the result.
+            var registeredVersions = InstalledVisualStudioVersions
+                .Where(vsVersion => IsEditorLocallyRegistered(vsVersion, editorGuid, extension)).ToArray();
+            return registeredVersions.Length > 0 &&
+                   IsEditorLocallyActive(registeredVersions.Min(), extension, editorGuid);
         }
 
         private static bool IsEditorLocallyRegistered(int visualStudioVersion, string editorGuid, string extension)
@@ -349,7 +352,10 @@ namespace ReportDesigner.Switcher
                         throw new ApplicationException(string.Format(
                             Resources.FailedToCreateOrOpenDefaultEditorsRegistryKey, vsVersion));
 
-                    rootKey = isvRootKey.CreateSubKey("Default Editors");
+                    using (isvRootKey)
+                    {
+                        rootKey = isvRootKey.CreateSubKey("Default Editors");
+                    }
                 }
                 using (rootKey)
                 {
@@ -360,8 +366,11 @@ namespace ReportDesigner.Switcher
                         if (extensionKey == null)
                             throw new ApplicationException(string.Format(
                                 Resources.FailedToCreateOrOpenDefaultEditorsRegistryKey, vsVersion));
-                        extensionKey.SetValue("Custom", editorGuid, RegistryValueKind.String);
-                        extensionKey.SetValue("Type", 1, RegistryValueKind.DWord);
+                        using (extensionKey)
+                        {
+                            extensionKey.SetValue("Custom", editorGuid, RegistryValueKind.String);
+                            extensionKey.SetValue("Type", 1, RegistryValueKind.DWord);
+                        }
                     }
                     else
                         throw new ApplicationException(string.Format(
@@ -503,9 +512,11 @@ namespace ReportDesigner.Switcher
                 Application.DoEvents();
             }
 
-            return devenv.ExitCode != 0
-                ? devenv
-                : null;
+            if (devenv.ExitCode != 0)
+                return devenv;
+
+            devenv.Dispose();
+            return null;
         }
 
         /// <summary>
