@@ -92,6 +92,8 @@ namespace ReportDesigner.Switcher
                     ShowFailure(Resources.UpdatingVisualStudioFailed, MessageBoxIcon.Warning,
                         string.Join(Environment.NewLine, failedRuns.Select(run => string.Format(
                             Resources.ProcessFailedWithErrorCode, run.StartInfo.FileName, run.ExitCode))));
+                foreach (var run in failedRuns)
+                    run.Dispose();
             }
             catch (Win32Exception ex)
             {
