@@ -228,12 +228,12 @@ namespace ReportDesigner.Switcher
         /// Decides per IDE version. A user's Custom choice in HKCU wins; without a usable one, the
         /// highest HKLM priority wins.
         /// </summary>
-        private static bool IsEditorLocallyActive(int visualStuidoVersion, string extension, string editorGuid)
+        private static bool IsEditorLocallyActive(int visualStudioVersion, string extension, string editorGuid)
         {
-            if (!IsEditorLocallyRegistered(visualStuidoVersion, editorGuid, extension))
+            if (!IsEditorLocallyRegistered(visualStudioVersion, editorGuid, extension))
                 return false;
 
-            string keyPath = string.Format(VS_CURRENT_USERS_DEFAULT_REG_KEY_TEMPLATE, visualStuidoVersion, extension);
+            string keyPath = string.Format(VS_CURRENT_USERS_DEFAULT_REG_KEY_TEMPLATE, visualStudioVersion, extension);
 
             string activeEditorGuid = GetRegistryKeyValue(Registry.CurrentUser, keyPath, "Custom", (string) null);
 
@@ -241,7 +241,7 @@ namespace ReportDesigner.Switcher
             // True only for version 10 when Type is anything but 1, a missing value included. In
             // that case Custom is ignored and priority decides.
             var isExtensionsMigrated =
-                visualStuidoVersion == VS_2010 &&
+                visualStudioVersion == VS_2010 &&
                 (typeValue == -1 || typeValue != 1); //1 stands for Custom editor used by user, 0-for extensions migrated
 
             // If Custom names this editor, it is active. If Custom names another editor registered
@@ -252,30 +252,30 @@ namespace ReportDesigner.Switcher
                 if (StringsEqual(activeEditorGuid, editorGuid))
                     return true;
 
-                if (IsEditorLocallyRegistered(visualStuidoVersion, activeEditorGuid, extension))
+                if (IsEditorLocallyRegistered(visualStudioVersion, activeEditorGuid, extension))
                     return false;
             }
 
-            return IsEditorActiveByPriority(visualStuidoVersion, extension, editorGuid);
+            return IsEditorActiveByPriority(visualStudioVersion, extension, editorGuid);
         }
 
-        private static bool IsEditorActiveByPriority(int visualStuidoVersion, string extension, string editorGuid)
+        private static bool IsEditorActiveByPriority(int visualStudioVersion, string extension, string editorGuid)
         {
-            int? editorPriority = GetExtensionEditorPriority(visualStuidoVersion, editorGuid, extension);
+            int? editorPriority = GetExtensionEditorPriority(visualStudioVersion, editorGuid, extension);
             return editorPriority != null &&
-                   IsEditorHasHighestPriority(visualStuidoVersion, extension, editorGuid, editorPriority.Value);
+                   IsEditorHasHighestPriority(visualStudioVersion, extension, editorGuid, editorPriority.Value);
         }
 
         /// <summary>
         /// The editor must beat every other editor strictly. Priorities 60 against 50 give true; 50
         /// against 50 give false.
         /// </summary>
-        private static bool IsEditorHasHighestPriority(int visualStuidoVersion, string extension, string editorGuid,
+        private static bool IsEditorHasHighestPriority(int visualStudioVersion, string extension, string editorGuid,
             int editorPriority)
         {
             try
             {
-                var editorsPriorityPairs = GetAllLocalEditorsFor(visualStuidoVersion, extension);
+                var editorsPriorityPairs = GetAllLocalEditorsFor(visualStudioVersion, extension);
                 return
                     editorsPriorityPairs.Where(epp => !StringsEqual(epp.Guid, editorGuid))
                         .Select(epp => epp.Priority)
