@@ -107,7 +107,7 @@ namespace ReportDesigner.Switcher
             get { return IsEditorSelectable(ARN11_EDITOR_GUID, RpxExt); }
         }
 
-        public static bool IsDddrRdlxEditorSelectable
+        public static bool IsDdrRdlxEditorSelectable
         {
             get { return IsEditorSelectable(DDR_EDITOR_GUID, RdlxExt); }
         }
@@ -167,7 +167,7 @@ namespace ReportDesigner.Switcher
             get { return IsEditorActive(ARN11_EDITOR_GUID, RpxExt); }
         }
 
-        public static bool IsDddrRdlxEditorActive
+        public static bool IsDdrRdlxEditorActive
         {
             get { return IsEditorActive(DDR_EDITOR_GUID, RdlxExt); }
         }
