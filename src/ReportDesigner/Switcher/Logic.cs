@@ -576,8 +576,7 @@ namespace ReportDesigner.Switcher
                 // The stored value must already be of type T because the cast converts nothing. A
                 // string value read as int throws InvalidCastException. A missing key or value
                 // yields defaultValue.
-                var res = (T) key.GetValue(keyName, defaultValue);
-                return res;
+                return (T) key.GetValue(keyName, defaultValue);
             }
         }
 
