@@ -490,7 +490,7 @@ namespace ReportDesigner.Switcher
         {
             return
                 InstalledVisualStudioVersions.Select(UpdateVisualStudio)
-                    .Where(mp => mp != null)
+                    .Where(run => run != null)
                     .ToList();
         }
 
