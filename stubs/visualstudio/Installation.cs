@@ -22,6 +22,14 @@ namespace ReportDesigner.Switcher
 
         internal static readonly string[] Extensions = {Logic.RpxExt, Logic.RdlxExt, Logic.RdlxMasterExt};
 
+        /// <summary>
+        /// The key of a Visual Studio version under HKLM and HKCU, with its SOFTWARE prefix.
+        /// </summary>
+        internal static string VisualStudioKey(int version)
+        {
+            return string.Format(@"{0}Microsoft\VisualStudio\{1}.0", AssemblyInfo.SoftwareKeyPrefix, version);
+        }
+
         private static void Main()
         {
             Install(VisualStudioVersions);
@@ -34,7 +42,7 @@ namespace ReportDesigner.Switcher
 
             foreach (var version in visualStudioVersions)
             {
-                var keyPath = string.Format(@"{0}Microsoft\VisualStudio\{1}.0", AssemblyInfo.SoftwareKeyPrefix, version);
+                var keyPath = VisualStudioKey(version);
                 using (var key = Registry.LocalMachine.CreateSubKey(keyPath))
                     key.SetValue("InstallDir", installDir);
                 for (var i = 0; i < Editors.Length; i++)

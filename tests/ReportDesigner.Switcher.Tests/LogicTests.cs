@@ -55,15 +55,15 @@ namespace ReportDesigner.Switcher.Tests
             SetUserChoice(11, Logic.RpxExt, Logic.ARN10_EDITOR_GUID, 1);
             Assert.False(Logic.IsAr10RpxEditorActive);
 
-            Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(10) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
-            Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(11) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
+            Registry.LocalMachine.DeleteSubKeyTree(Installation.VisualStudioKey(10) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
+            Registry.LocalMachine.DeleteSubKeyTree(Installation.VisualStudioKey(11) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
             Assert.True(Logic.IsAr10RpxEditorSelectable);
             Assert.False(Logic.IsAr10RpxEditorActive);
 
             Logic.SetEditorActive(Logic.ARN10_EDITOR_GUID, Logic.RpxExt);
             Assert.True(Logic.IsAr10RpxEditorActive);
 
-            Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(14) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
+            Registry.LocalMachine.DeleteSubKeyTree(Installation.VisualStudioKey(14) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
             Assert.False(Logic.IsAr10RpxEditorSelectable);
         }
 
@@ -71,7 +71,7 @@ namespace ReportDesigner.Switcher.Tests
         public void SetEditorActiveTouchesOnlyVersionsWhereTheEditorIsRegisteredAndNotActive()
         {
             SetPriority(11, Logic.ARN10_EDITOR_GUID, Logic.RpxExt, 60);
-            Registry.LocalMachine.DeleteSubKeyTree(VisualStudioKey(14) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
+            Registry.LocalMachine.DeleteSubKeyTree(Installation.VisualStudioKey(14) + @"\Editors\" + Logic.ARN10_EDITOR_GUID);
 
             Logic.SetEditorActive(Logic.ARN10_EDITOR_GUID, Logic.RpxExt);
 

@@ -89,7 +89,7 @@ namespace ReportDesigner.Switcher.Tests
         [Fact]
         public void ApplyThatCannotWriteTheUsersChoiceOffersTheDetails()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(VisualStudioKey(14));
+            Registry.CurrentUser.DeleteSubKeyTree(Installation.VisualStudioKey(14));
             using (var form = new MainForm())
             {
                 form.Show();

@@ -34,26 +34,21 @@ namespace ReportDesigner.Switcher.Tests
             Installation.Install(VisualStudioVersions);
         }
 
-        internal static string VisualStudioKey(int version)
-        {
-            return string.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}.0", version);
-        }
-
         internal static string InstallDir
         {
-            get { return (string) GetValue(Registry.LocalMachine, VisualStudioKey(10), "InstallDir"); }
+            get { return (string) GetValue(Registry.LocalMachine, Installation.VisualStudioKey(10), "InstallDir"); }
         }
 
         internal static void SetPriority(int version, string editorGuid, string extension, int priority)
         {
             using (var key = Registry.LocalMachine.CreateSubKey(
-                VisualStudioKey(version) + @"\Editors\" + editorGuid + @"\Extensions"))
+                Installation.VisualStudioKey(version) + @"\Editors\" + editorGuid + @"\Extensions"))
                 key.SetValue(extension, priority, RegistryValueKind.DWord);
         }
 
         internal static void SetUserChoice(int version, string extension, string editorGuid, int type)
         {
-            using (var key = Registry.CurrentUser.CreateSubKey(VisualStudioKey(version) + @"\Default Editors\" + extension))
+            using (var key = Registry.CurrentUser.CreateSubKey(Installation.VisualStudioKey(version) + @"\Default Editors\" + extension))
             {
                 key.SetValue("Custom", editorGuid);
                 key.SetValue("Type", type, RegistryValueKind.DWord);
@@ -62,7 +57,7 @@ namespace ReportDesigner.Switcher.Tests
 
         internal static object GetUserChoice(int version, string extension, string name)
         {
-            return GetValue(Registry.CurrentUser, VisualStudioKey(version) + @"\Default Editors\" + extension, name);
+            return GetValue(Registry.CurrentUser, Installation.VisualStudioKey(version) + @"\Default Editors\" + extension, name);
         }
 
         /// <summary>
